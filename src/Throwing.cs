@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Throwing : MonoBehaviour
+{
+	public GameObject heldObj;
+}
