@@ -29,7 +29,7 @@ public static class Program
 		thoughtText.AddComponent<TextMesh>().text = "...";
 
 		GameObject crate = new GameObject("Crate");
-		crate.transform.position = new Vector3(2, 0, 5);
+		crate.transform.position = new Vector3(2, 1, 5);
 		script_TutorialScript tutorial = crate.AddComponent<script_TutorialScript>();
 		tutorial.thoughtBubble = thoughtBubble;
 		tutorial.distance = 3;

@@ -47,7 +47,7 @@ public class script_TutorialScript : MonoBehaviour
 			if (bubbleObj != null)
 			{
 				Vector3 direction = Camera.main.transform.position - transform.position;
-				bubbleObj.transform.rotation = Quaternion.LookRotation(new Vector3(direction.x,transform.position.y,direction.z));
+				bubbleObj.transform.rotation = Quaternion.LookRotation(new Vector3(direction.x,0,direction.z));
 			}
 		}else
 		{
