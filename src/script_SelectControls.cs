@@ -8,19 +8,29 @@ public class script_SelectControls : MonoBehaviour
 	/// Left half of the screen, vertically centred: x is 0 and y is a quarter of the height. At
 	/// 1920x1080 this gives (0, 270, 960, 540).
 	/// </summary>
-	private Rect ControllerButton = 
-		new Rect(Screen.width / 2 - (Screen.width / 2),
-		         Screen.height / 2 - (Screen.height / 2) / 2,
-		         Screen.width / 2,Screen.height / 2);
+	private Rect ControllerButton
+	{
+		get
+		{
+			return new Rect(Screen.width / 2 - (Screen.width / 2),
+			                Screen.height / 2 - (Screen.height / 2) / 2,
+			                Screen.width / 2,Screen.height / 2);
+		}
+	}
 	
 	/// <summary>
 	/// Right half, same vertical band as the controller button. At 1920x1080 this gives (960, 270,
 	/// 960, 540).
 	/// </summary>
-	private Rect KeyboardButton =
-		new Rect(Screen.width / 2,
-		         Screen.height / 2 - (Screen.height / 2) / 2,
-		         Screen.width / 2,Screen.height / 2);
+	private Rect KeyboardButton
+	{
+		get
+		{
+			return new Rect(Screen.width / 2,
+			                Screen.height / 2 - (Screen.height / 2) / 2,
+			                Screen.width / 2,Screen.height / 2);
+		}
+	}
 	
 	public Texture controllerTexture;
 	public Texture controllerTextureHover;
